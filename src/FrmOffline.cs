@@ -526,6 +526,11 @@ namespace plusBoxPDAClient
                 if (sendSlip(result[i, 0]) == false)
                     failed++;
             }
+            // EAN vazby se odesílají po dokladech, nepodařená se počítá jako chyba
+            string[,] eans = pc.oiDoklady.execSQL("SELECT ID FROM EAN");
+            for (int i = 0; i < eans.GetLength(0); i++)
+                if (sendEAN(eans[i, 0]) == false)
+                    failed++;
 
             // Chained assignment: both labels become empty.
             lbCommOperation.Text =
