@@ -503,6 +503,17 @@ namespace plusBoxPDAClient
         }
 
         /// <summary>
+        /// Tabulátor přepíná seznamy; na desktopu by jinak jen přesunul fokus a KeyDown by ho nedostal
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Tab)
+                return base.ProcessDialogKey(keyData);
+            FrmPriceChecker_KeyDown(this, new KeyEventArgs(keyData));
+            return true;
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         protected override void Dispose(bool disposing)

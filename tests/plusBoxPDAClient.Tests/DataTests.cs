@@ -45,6 +45,7 @@ namespace plusBoxPDAClient.Tests
             foreach (string table in new string[] { "D", "Dpol", "EAN" })
                 Assert.Equal("0", oi.execSQLone("SELECT count(*) FROM " + table, "x"));
             Assert.Equal("-1", oi.execSQLone("SELECT ID FROM D", "-1"));
+            Assert.Equal("-1", oi.execSQLone("SELECT max(ID) FROM D", "-1"));
             Assert.Equal(-1, oi.updSQL("INSERT INTO Nic (A) VALUES (1)"));
 
             // chybějící databáze objednávek nebrání startu, chyba až při dotazu

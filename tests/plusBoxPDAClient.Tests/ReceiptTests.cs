@@ -70,7 +70,7 @@ namespace plusBoxPDAClient.Tests
             Assert.Contains("LX2002", Rows());
             Assert.DoesNotContain("LX2009", Rows());
 
-            Call(frm, "FrmPriceChecker_KeyDown", null, new KeyEventArgs(Keys.Tab));
+            Call<bool>(frm, "ProcessDialogKey", Keys.Tab);
             Assert.Equal(Color.LightGreen, Field<Button>(frm, "btnNactene").BackColor);
             Assert.Contains("LX2001", Rows());
             Assert.False(trb.Enabled);
