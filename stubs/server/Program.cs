@@ -34,7 +34,7 @@ namespace plusBoxPDAClient
                 }
                 catch (Exception e)
                 {
-                    answer = "<STATE>ERROR</STATE><MESSAGE>" + SecurityElement(e.Message) + "</MESSAGE>";
+                    answer = "<STATE>ERROR</STATE><MESSAGE>" + System.Security.SecurityElement.Escape(e.Message) + "</MESSAGE>";
                 }
                 byte[] body = Encoding.UTF8.GetBytes(aes.Encrypt("<RESPONSE>" + answer + "</RESPONSE>"));
                 ctx.Response.KeepAlive = false;
@@ -42,11 +42,6 @@ namespace plusBoxPDAClient
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
             }
-        }
-
-        static string SecurityElement(string s)
-        {
-            return System.Security.SecurityElement.Escape(s);
         }
 
         static string value(XmlNode xn, string name)

@@ -41,10 +41,24 @@ namespace plusBoxPDAClient.Tests
                 l.Stop();
                 string[] args = (port + " " + Path.Combine(dir, "orders.txt") + " " + Path.Combine(dir, "received.txt") + " " + rights).Trim().Split(' ');
                 new Thread(() => plusBoxPDAClient.Server.Main(args)) { IsBackground = true }.Start();
-                Thread.Sleep(300);
+                for (int i = 0; i < 50 && !Listening(port); i++)
+                    Thread.Sleep(100);
                 servers[rights] = new string[] { port, Path.Combine(dir, "received.txt") };
             }
             return servers[rights][0];
+        }
+
+        static bool Listening(string port)
+        {
+            try
+            {
+                new TcpClient("localhost", int.Parse(port)).Close();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
