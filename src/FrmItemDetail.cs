@@ -85,6 +85,7 @@ namespace plusBoxPDAClient
                 if (this.tbNumber.BackColor == Color.LightCoral || (this.tbNumber.BackColor == System.Drawing.Color.Yellow && conf.noMinus))
                 {
                     this.tbNumber.SelectAll();
+                    e.Handled = true;
                     return;
                 }
                 // Only the exact text "0" cancels, so "0,0" is still accepted as OK.
@@ -98,6 +99,17 @@ namespace plusBoxPDAClient
                 this.Close();
                 return;
             }
+        }
+
+        /// <summary>
+        /// Tabulátor píše desetinnou čárku; na desktopu by ho jinak pole (AcceptsTab) vložilo dřív, než ho dostane KeyPress
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.Tab)
+                return base.ProcessCmdKey(ref msg, keyData);
+            tbNumber_KeyPress(tbNumber, new KeyPressEventArgs('\t'));
+            return true;
         }
 
         private void tbNumber_TextChanged(object sender, EventArgs e)

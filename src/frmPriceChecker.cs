@@ -211,6 +211,10 @@ namespace plusBoxPDAClient
 
             pnlQueue.ResumeLayout();
 
+            // Seznam od prvního řádku: posuvník stojí na Maximum (ValueChanged pak vykreslí totéž)
+            if (startPosition == 0)
+                trbList.Value = trbList.Maximum;
+
             btnFronta.Text = "Fronta (" + fronta + ")";
             btnNactene.Text = "Načtené (" + nactene + ")";
             // Saving is allowed only once at least one item is read.

@@ -66,11 +66,19 @@ namespace plusBoxPDAClient.Tests
             Type(d, ";12");
             Assert.Equal(-12, Field<double>(d, "qty"));
             Assert.Equal(Color.LightGreen, Type(Detail(1), "18"));
+            // tabulátor píše desetinnou čárku, nic jiného
+            Type(d, "1");
+            Assert.True(Call<bool>(d, "ProcessCmdKey", new Message(), Keys.Tab));
+            Assert.Equal("1,", Field<TextBox>(d, "tbNumber").Text);
 
             Assert.Equal(DialogResult.None, Enter(d, "7"));
             Assert.Equal(DialogResult.OK, Enter(d, "18"));
             conf.noMinus = true;
             Assert.Equal(DialogResult.None, Enter(d, "18"));
+            // zablokovaný Enter je obsloužen, text zůstane vybraný
+            KeyPressEventArgs enter = new KeyPressEventArgs('\r');
+            Call(d, "tbNumber_KeyPress", null, enter);
+            Assert.True(enter.Handled);
             Assert.Equal(DialogResult.OK, Enter(d, "6"));
             Assert.Equal(DialogResult.Cancel, Enter(d, "0"));
         }

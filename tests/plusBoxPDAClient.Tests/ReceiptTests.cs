@@ -63,12 +63,14 @@ namespace plusBoxPDAClient.Tests
             TrackBar trb = Field<TrackBar>(frm, "trbList");
             Assert.True(trb.Enabled);
             Assert.Equal(1, trb.Maximum);
-            Call(frm, "FrmPriceChecker_KeyDown", null, new KeyEventArgs(Keys.Up));
-            Assert.Contains("LX2009", Rows());
+            Assert.Equal(trb.Maximum, trb.Value);
             Assert.DoesNotContain("LX2002", Rows());
+            // první Down po načtení hned posune seznam
             Call(frm, "FrmPriceChecker_KeyDown", null, new KeyEventArgs(Keys.Down));
             Assert.Contains("LX2002", Rows());
             Assert.DoesNotContain("LX2009", Rows());
+            Call(frm, "FrmPriceChecker_KeyDown", null, new KeyEventArgs(Keys.Up));
+            Assert.Contains("LX2009", Rows());
 
             Call<bool>(frm, "ProcessDialogKey", Keys.Tab);
             Assert.Equal(Color.LightGreen, Field<Button>(frm, "btnNactene").BackColor);
