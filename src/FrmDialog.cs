@@ -128,7 +128,7 @@ namespace plusBoxPDAClient
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.Gainsboro;
-            this.ClientSize = new System.Drawing.Size(220, 135);
+            this.ClientSize = new System.Drawing.Size(220, 150);
             this.ControlBox = false;
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.panel1);
@@ -189,7 +189,7 @@ namespace plusBoxPDAClient
             conf.StopAnimation(this);
 
             this.lbCaption.Text = "O aplikaci";
-            this.lbText.Text = "plusBox PDA Client " + Environment.NewLine + "Server: " + server + Environment.NewLine +
+            this.lbText.Text = "plusBox PDA Client " + verze + Environment.NewLine + "Server: " + server + Environment.NewLine +
               "Autor aplikace: http://www.ralleza.example";
             // The about dialog always offers only OK.
             btnAno.Visible = btnNe.Visible = false;

@@ -125,6 +125,14 @@ namespace plusBoxPDAClient
         void showList(int startPosition)
         {
             pnlQueue.SuspendLayout();
+            // Staré řádky se uvolní i s písmy, která jim vytvořil getPanel
+            foreach (Control row in pnlQueue.Controls.Cast<Control>().ToArray())
+            {
+                foreach (Control l in row.Controls)
+                    if (l is Label)
+                        l.Font.Dispose();
+                row.Dispose();
+            }
             pnlQueue.Controls.Clear();
 
             int currentPosition = 0;
@@ -396,6 +404,7 @@ namespace plusBoxPDAClient
             string headerID = pc.oiDoklady.execSQLone("SELECT @@identity", "-1");
 
             int errors = 0;
+            List<string> saved = new List<string>();
 
             // Only read items become Dpol rows. Unread queue items are dropped when NewDoklad
             // clears the list.
@@ -409,8 +418,27 @@ namespace plusBoxPDAClient
                     {
                         errors += 1;
                     }
+                    else
+                    {
+                        saved.Add(item.Key);
+                    }
                     
                 }
+            }
+
+            // Při chybě odejdou ze seznamu jen uložené položky; neuložené zůstanou načtené k dalšímu uložení
+            if (errors > 0)
+            {
+                foreach (string key in saved)
+                {
+                    items.Remove(key);
+                    usedSerials.Add(key);
+                }
+                d = new FrmDialog(conf, "Odeslat doklad", "Některé položky se nepodařilo uložit (" + errors + "), zůstávají v seznamu načtených.", 2);
+                d.ShowDialog();
+                d.Dispose();
+                showList(0);
+                return;
             }
 
             // Reloads usedSerials from Dpol, so the serials just saved are rejected in the next

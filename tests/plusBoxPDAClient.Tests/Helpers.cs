@@ -140,21 +140,25 @@ namespace plusBoxPDAClient.Tests
         public static string lastDialog;
 
         /// <summary>
-        /// Příští zobrazený FrmDialog zavře s odpovědí r
+        /// Příští zobrazené FrmDialogy zavře po řadě s odpověďmi answers
         /// </summary>
-        public static void Answer(DialogResult r)
+        public static void Answer(params DialogResult[] answers)
         {
             lastDialog = null;
+            int n = 0;
+            Form answered = null;
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
             t.Interval = 50;
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f is FrmDialog && f.Visible)
+                    if (f is FrmDialog && f.Visible && f != answered)
                     {
-                        t.Stop();
+                        answered = f;
                         lastDialog = Field<Label>(f, "lbText").Text;
-                        f.DialogResult = r;
+                        f.DialogResult = answers[n++];
+                        if (n == answers.Length)
+                            t.Stop();
                         return;
                     }
             };

@@ -41,7 +41,9 @@ namespace plusBoxPDAClient.Tests
         [Fact]
         public void ScanFillsListsAndColoursField()
         {
+            Control row = Field<Panel>(frm, "pnlQueue").Controls[0];
             Assert.Equal(Color.LightGreen, Scan("sn1002"));
+            Assert.True(row.IsDisposed);
             Assert.Equal("", Field<TextBox>(frm, "tbEAN").Text);
             Assert.Equal("Fronta (2) Načtené (1)", Lists());
             Assert.Contains("SN1001", Rows());
@@ -102,6 +104,17 @@ namespace plusBoxPDAClient.Tests
             Assert.Equal("Fronta (0) Načtené (0)", Lists());
 
             Assert.Equal(Color.Orange, Scan("sn1002"));
+
+            // položka bez skladové karty se neuloží: zůstane načtená, uložená ze seznamu odejde
+            Exec(Field<Configuration>(frm, "conf").staticFile, "INSERT INTO OBJPOL (ID, RefAG, RefSKz, VCislo) VALUES (20, 300, NULL, @p0), (21, 300, 701, @p1)", "KB3001", "KB3002");
+            Scan("kb3001");
+            Scan("kb3002");
+            Answer(DialogResult.Yes, DialogResult.OK);
+            Call(frm, "btnNext_Click", null, null);
+            Assert.Equal("Některé položky se nepodařilo uložit (1), zůstávají v seznamu načtených.", lastDialog);
+            Assert.Equal("Fronta (0) Načtené (1)", Lists());
+            Assert.Equal("KB3002", pc.oiDoklady.execSQLone("SELECT VCislo FROM Dpol WHERE RefSKz = 701", ""));
+            Assert.Equal(Color.Orange, Scan("kb3002"));
         }
 
         [Fact]
