@@ -21,17 +21,17 @@ namespace plusBoxPDAClient
         private System.ComponentModel.IContainer components;
 
         private System.Windows.Forms.Button btnBack;
-        private System.Windows.Forms.LinkLabel label1;
-        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.LinkLabel llAbout;
+        private System.Windows.Forms.Label lbCaption;
         private System.Windows.Forms.Button btnCommSendSlips;
         internal System.Windows.Forms.Label lbCommPosition;
         internal System.Windows.Forms.Label lbCommOperation;
         internal System.Windows.Forms.ProgressBar pbCommOperation;
         private System.Windows.Forms.Label lbCommQueue;
-        private System.Windows.Forms.Label label33;
+        private System.Windows.Forms.Label lbCommQueueCaption;
         private System.Windows.Forms.Button btnCommUpdateAll;
         private System.Windows.Forms.Label lbCommLastFull;
-        private System.Windows.Forms.Label label26;
+        private System.Windows.Forms.Label lbCommLastFullCaption;
         internal System.Windows.Forms.Label lbPokus;
 
         /// <summary>
@@ -74,17 +74,17 @@ namespace plusBoxPDAClient
         private void InitializeComponent()
         {
             this.btnBack = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.LinkLabel();
-            this.label9 = new System.Windows.Forms.Label();
+            this.llAbout = new System.Windows.Forms.LinkLabel();
+            this.lbCaption = new System.Windows.Forms.Label();
             this.btnCommSendSlips = new System.Windows.Forms.Button();
             this.lbCommPosition = new System.Windows.Forms.Label();
             this.lbCommOperation = new System.Windows.Forms.Label();
             this.pbCommOperation = new System.Windows.Forms.ProgressBar();
             this.lbCommQueue = new System.Windows.Forms.Label();
-            this.label33 = new System.Windows.Forms.Label();
+            this.lbCommQueueCaption = new System.Windows.Forms.Label();
             this.btnCommUpdateAll = new System.Windows.Forms.Button();
             this.lbCommLastFull = new System.Windows.Forms.Label();
-            this.label26 = new System.Windows.Forms.Label();
+            this.lbCommLastFullCaption = new System.Windows.Forms.Label();
             this.lbPokus = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -99,28 +99,28 @@ namespace plusBoxPDAClient
             this.btnBack.Text = "< Zpět";
             this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
             // 
-            // label1
+            // llAbout
             // 
-            this.label1.BackColor = System.Drawing.Color.Black;
-            this.label1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Location = new System.Drawing.Point(0, 303);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(240, 17);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "plusBoxPDAClient - RalleZa s.r.o. (c) 2016";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            this.llAbout.BackColor = System.Drawing.Color.Black;
+            this.llAbout.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
+            this.llAbout.ForeColor = System.Drawing.Color.White;
+            this.llAbout.Location = new System.Drawing.Point(0, 303);
+            this.llAbout.Name = "llAbout";
+            this.llAbout.Size = new System.Drawing.Size(240, 17);
+            this.llAbout.TabIndex = 0;
+            this.llAbout.Text = "plusBoxPDAClient - RalleZa s.r.o. (c) 2016";
+            this.llAbout.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
-            // label9
+            // lbCaption
             // 
-            this.label9.BackColor = System.Drawing.Color.Black;
-            this.label9.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Bold);
-            this.label9.ForeColor = System.Drawing.Color.White;
-            this.label9.Location = new System.Drawing.Point(0, 0);
-            this.label9.Name = "label9";
-            this.label9.Size = new System.Drawing.Size(240, 20);
-            this.label9.Text = "Synchronizace";
-            this.label9.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.lbCaption.BackColor = System.Drawing.Color.Black;
+            this.lbCaption.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Bold);
+            this.lbCaption.ForeColor = System.Drawing.Color.White;
+            this.lbCaption.Location = new System.Drawing.Point(0, 0);
+            this.lbCaption.Name = "lbCaption";
+            this.lbCaption.Size = new System.Drawing.Size(240, 20);
+            this.lbCaption.Text = "Synchronizace";
+            this.lbCaption.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // btnCommSendSlips
             // 
@@ -164,13 +164,13 @@ namespace plusBoxPDAClient
             this.lbCommQueue.Text = "-";
             this.lbCommQueue.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
-            // label33
+            // lbCommQueueCaption
             // 
-            this.label33.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label33.Location = new System.Drawing.Point(3, 133);
-            this.label33.Name = "label33";
-            this.label33.Size = new System.Drawing.Size(172, 20);
-            this.label33.Text = "Počet dokladů k odeslání:";
+            this.lbCommQueueCaption.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
+            this.lbCommQueueCaption.Location = new System.Drawing.Point(3, 133);
+            this.lbCommQueueCaption.Name = "lbCommQueueCaption";
+            this.lbCommQueueCaption.Size = new System.Drawing.Size(172, 20);
+            this.lbCommQueueCaption.Text = "Počet dokladů k odeslání:";
             // 
             // btnCommUpdateAll
             // 
@@ -191,13 +191,13 @@ namespace plusBoxPDAClient
             this.lbCommLastFull.Size = new System.Drawing.Size(172, 15);
             this.lbCommLastFull.Text = "-";
             // 
-            // label26
+            // lbCommLastFullCaption
             // 
-            this.label26.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
-            this.label26.Location = new System.Drawing.Point(3, 28);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(233, 15);
-            this.label26.Text = "Poslední aktualizace dat z Pohody:";
+            this.lbCommLastFullCaption.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular);
+            this.lbCommLastFullCaption.Location = new System.Drawing.Point(3, 28);
+            this.lbCommLastFullCaption.Name = "lbCommLastFullCaption";
+            this.lbCommLastFullCaption.Size = new System.Drawing.Size(233, 15);
+            this.lbCommLastFullCaption.Text = "Poslední aktualizace dat z Pohody:";
             // 
             // lbPokus
             // 
@@ -215,14 +215,14 @@ namespace plusBoxPDAClient
             this.ClientSize = new System.Drawing.Size(240, 320);
             this.ControlBox = false;
             this.Controls.Add(this.lbPokus);
-            this.Controls.Add(this.label33);
+            this.Controls.Add(this.lbCommQueueCaption);
             this.Controls.Add(this.lbCommPosition);
             this.Controls.Add(this.btnCommSendSlips);
             this.Controls.Add(this.lbCommOperation);
-            this.Controls.Add(this.label26);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lbCommLastFullCaption);
+            this.Controls.Add(this.llAbout);
             this.Controls.Add(this.pbCommOperation);
-            this.Controls.Add(this.label9);
+            this.Controls.Add(this.lbCaption);
             this.Controls.Add(this.btnBack);
             this.Controls.Add(this.lbCommQueue);
             this.Controls.Add(this.btnCommUpdateAll);

@@ -15,7 +15,7 @@ namespace plusBoxPDAClient
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Button btnKeyb;
         private System.Windows.Forms.Label lbCaption;
-        private System.Windows.Forms.LinkLabel label1;
+        private System.Windows.Forms.LinkLabel llAbout;
         private System.Windows.Forms.Button btnNext;
         private System.Windows.Forms.Panel pnlQueue;
         private System.Windows.Forms.TrackBar trbList;
@@ -462,7 +462,7 @@ namespace plusBoxPDAClient
             tbEAN.Focus();
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void llAbout_Click(object sender, EventArgs e)
         {
             FrmDialog d = new FrmDialog(conf, conf.version, conf.pdaServerIP + ":" + conf.pdaServerPort);
             d.ShowDialog();
@@ -565,7 +565,7 @@ namespace plusBoxPDAClient
             this.btnClose = new System.Windows.Forms.Button();
             this.btnKeyb = new System.Windows.Forms.Button();
             this.lbCaption = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.LinkLabel();
+            this.llAbout = new System.Windows.Forms.LinkLabel();
             this.btnNext = new System.Windows.Forms.Button();
             this.pnlQueue = new System.Windows.Forms.Panel();
             this.trbList = new System.Windows.Forms.TrackBar();
@@ -617,18 +617,18 @@ namespace plusBoxPDAClient
             this.lbCaption.Text = "Příjem položek";
             this.lbCaption.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // label1
+            // llAbout
             // 
-            this.label1.BackColor = System.Drawing.Color.Black;
-            this.label1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Location = new System.Drawing.Point(0, 303);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(240, 17);
-            this.label1.TabIndex = 189;
-            this.label1.Text = "plusBoxPDAClient - RalleZa s.r.o. (c) 2016";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.TopRight;
-            this.label1.Click += new System.EventHandler(this.label1_Click);
+            this.llAbout.BackColor = System.Drawing.Color.Black;
+            this.llAbout.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
+            this.llAbout.ForeColor = System.Drawing.Color.White;
+            this.llAbout.Location = new System.Drawing.Point(0, 303);
+            this.llAbout.Name = "llAbout";
+            this.llAbout.Size = new System.Drawing.Size(240, 17);
+            this.llAbout.TabIndex = 189;
+            this.llAbout.Text = "plusBoxPDAClient - RalleZa s.r.o. (c) 2016";
+            this.llAbout.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            this.llAbout.Click += new System.EventHandler(this.llAbout_Click);
             // 
             // btnNext
             // 
@@ -694,7 +694,7 @@ namespace plusBoxPDAClient
             this.Controls.Add(this.trbList);
             this.Controls.Add(this.pnlQueue);
             this.Controls.Add(this.btnNext);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.llAbout);
             this.Controls.Add(this.lbCaption);
             this.Controls.Add(this.btnKeyb);
             this.Controls.Add(this.tbEAN);
