@@ -352,10 +352,10 @@ namespace plusBoxPDAClient
             }
             else
             {
-                FrmDialog Dialog3 = new FrmDialog(conf, "Chyba",
+                FrmDialog Dialog = new FrmDialog(conf, "Chyba",
                     "Synchronizace se nezdařila, zkontrolujte prosím funkčnost připojení k serveru a jeho správné nastavení.", 2);
-                Dialog3.ShowDialog();
-                Dialog3.Dispose();
+                Dialog.ShowDialog();
+                Dialog.Dispose();
                 clear();
             }
 
@@ -464,14 +464,14 @@ namespace plusBoxPDAClient
         /// <returns>true=pokud se vazba odešle, záznam se pak z databáze smaže</returns>
         private bool sendEAN(string id)
         {
-            string[,] Hlavicka =
+            string[,] Vazba =
                 pc.oiDoklady.execSQL("SELECT STORECARD_ID, UNITCODE,EAN, USER_ID from EAN where id= " + id);
             Dictionary<string, string> Parameters = new Dictionary<string, string>();
             Parameters.Add("TASK", "EAN");
-            Parameters.Add("STORECARD_ID", Hlavicka[0, 0]);
-            Parameters.Add("UNITCODE", Hlavicka[0, 1]);
-            Parameters.Add("EAN", Hlavicka[0, 2]);
-            Parameters.Add("USER_ID", Hlavicka[0, 3]);
+            Parameters.Add("STORECARD_ID", Vazba[0, 0]);
+            Parameters.Add("UNITCODE", Vazba[0, 1]);
+            Parameters.Add("EAN", Vazba[0, 2]);
+            Parameters.Add("USER_ID", Vazba[0, 3]);
 
             XmlDocument Result = pc.getResponseOnline(pc.convertToXml("REQUEST", Parameters),
                                                       false, pbCommOperation, lbCommPosition, lbCommOperation);
@@ -545,9 +545,9 @@ namespace plusBoxPDAClient
             }
             else
             {
-                FrmDialog Dialog2 = new FrmDialog(conf, "Chyba při odesílání", "Některé doklady se nepodařilo odeslat.", 2);
-                Dialog2.ShowDialog();
-                Dialog2.Dispose();
+                FrmDialog Dialog = new FrmDialog(conf, "Chyba při odesílání", "Některé doklady se nepodařilo odeslat.", 2);
+                Dialog.ShowDialog();
+                Dialog.Dispose();
                 // Refreshes the queue count so the user sees how many documents remain unsent.
                 updateLast();
                 return;
