@@ -253,7 +253,7 @@ namespace plusBoxPDAClient
         private void tbEAN_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only Enter submits a scan. Other keys go on into the text box as typed.
-            if (e.KeyChar != 13) return;
+            if (e.KeyChar != '\r') return;
             e.Handled = true;
 
             // Keys in items and usedSerials are all lowercase, so lookups ignore case.
@@ -483,13 +483,13 @@ namespace plusBoxPDAClient
 
         private void FrmPriceChecker_KeyDown(object sender, KeyEventArgs e)
         {
-            // Only Down (40), Up (38) and Tab (9) are handled. KeyPreview lets the form see them
+            // Only Down, Up and Tab are handled. KeyPreview lets the form see them
             // before tbEAN.
-            if (e.KeyValue != 40 && e.KeyValue != 38 && e.KeyValue != 9) return;
+            if (e.KeyCode != Keys.Down && e.KeyCode != Keys.Up && e.KeyCode != Keys.Tab) return;
 
             try
             {
-                if (e.KeyValue == 40)
+                if (e.KeyCode == Keys.Down)
                 {
                     if (trbList.Value > trbList.Minimum)
                     {
@@ -506,7 +506,7 @@ namespace plusBoxPDAClient
                     }
                 }
 
-                if (e.KeyValue == 38)
+                if (e.KeyCode == Keys.Up)
                 {
                     if (trbList.Value < trbList.Maximum)
                     {
@@ -521,7 +521,7 @@ namespace plusBoxPDAClient
                     }
                 }
 
-                if (e.KeyValue == 9)
+                if (e.KeyCode == Keys.Tab)
                 {
                     // Tab toggles mode between 0 (queue) and 1 (read) and returns to the top.
                     mode = 1 - mode;
